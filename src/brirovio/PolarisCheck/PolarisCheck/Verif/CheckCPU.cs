@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using System.Management;
+
+namespace PolarisCheck.Verif
+{
+    public class CheckCPU : RequirementCheck
+    {
+        public CheckCPU()
+            : base("Puissance du processeur")
+        {
+        }
+
+        public override bool SameCheckForType()
+        {
+            return false;
+        }
+
+        public override VerifErrorLevel Check(int NbDebitsMagDay, int NbMags, TypePoste Type)
+        {
+            uint NbTrucs = 0;
+            using (var searcher = new ManagementObjectSearcher("select * from Win32_Processor"))
+            {
+                uint NbProcs = 0;
+                foreach (ManagementObject item in searcher.Get())
+                {
+                    NbProcs++;
+                    NbTrucs+=(uint)item["MaxClockSpeed"];
+                }
+                NbTrucs /= NbProcs;
+            }
+            // https://superuser.com/a/938188 
+            uint Trucs = (uint)Environment.ProcessorCount*NbTrucs;
+
+            if (Trucs < 3000)
+                return VerifErrorLevel.Err;
+
+            if (Type == TypePoste.Central)
+            {
+                int NbDebits = NbDebitsMagDay * NbMags;
+                double PcDebits = NbDebits / (24 * 3600);
+
+                if (PcDebits < 1)
+                    return VerifErrorLevel.OK;
+                
+                double NbTrucsRequired = 3000 + 500 * PcDebits;
+
+                // X(NbDebits)=3000+500*Y(NbDebits)
+                double Score = Trucs / NbTrucsRequired;
+
+                if (Score >= 1)
+                    return VerifErrorLevel.OK;
+                else if (Score > 0.7)
+                    return VerifErrorLevel.Warn;
+                return VerifErrorLevel.Err;
+            }
+            return VerifErrorLevel.OK;
+        }
+    }
+}
