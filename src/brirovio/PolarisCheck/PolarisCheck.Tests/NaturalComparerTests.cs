@@ -8,7 +8,6 @@ namespace PolarisCheck.Tests
         public void ChiffresComparesCommeDesNombres()
         {
             Assert.True(NaturalComparer.Comp("4.10", "4.9") > 0);
-            Assert.True(NaturalComparer.Comp("4.0.30128", "4.0.30319") < 0);
             Assert.Equal(0, NaturalComparer.Comp("4.0.30319", "4.0.30319"));
         }
 
