@@ -38,7 +38,7 @@ namespace PolarisCheck.Verif
             if (Type == TypePoste.Central)
             {
                 int NbDebits = NbDebitsMagDay * NbMags;
-                double PcDebits = NbDebits / (24 * 3600);
+                double PcDebits = NbDebits / (24.0 * 3600);
 
                 if (PcDebits < 1)
                     return VerifErrorLevel.OK;
