@@ -45,7 +45,7 @@ namespace PolarisCheck
             Assembly ass = Assembly.GetExecutingAssembly();
             using (var stream = ass.GetManifestResourceStream("PolarisCheck.polaris.ico"))
             {
-                IconBitmapDecoder source = new IconBitmapDecoder(stream, BitmapCreateOptions.None, BitmapCacheOption.None);
+                IconBitmapDecoder source = new IconBitmapDecoder(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                 this.Icon = source.Frames[0];
             }
         }

@@ -22,19 +22,19 @@ namespace PolarisCheck
 
             using (var stream = ass.GetManifestResourceStream("PolarisCheck.check.jpg"))
             {
-                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.Default);
+                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
                 _SourceCheck = source.Frames[0];
             }
 
             using (var stream = ass.GetManifestResourceStream("PolarisCheck.cross.jpg"))
             {
-                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.Default);
+                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
                 _SourceCross = source.Frames[0];
             }
 
             using (var stream = ass.GetManifestResourceStream("PolarisCheck.warning.jpg"))
             {
-                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.Default);
+                System.Windows.Media.Imaging.JpegBitmapDecoder source = new System.Windows.Media.Imaging.JpegBitmapDecoder(stream, System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
                 _SourceWarn = source.Frames[0];
             }
         }
