@@ -18,21 +18,21 @@ namespace PolarisCheck.Verif
 
         public override VerifErrorLevel Check(int NbDebitsMagDay, int NbMags, TypePoste Type)
         {
-            uint NbTrucs = 0;
+            uint NbMHz = 0;
             using (var searcher = new ManagementObjectSearcher("select * from Win32_Processor"))
             {
                 uint NbProcs = 0;
                 foreach (ManagementObject item in searcher.Get())
                 {
                     NbProcs++;
-                    NbTrucs+=(uint)item["MaxClockSpeed"];
+                    NbMHz+=(uint)item["MaxClockSpeed"];
                 }
-                NbTrucs /= NbProcs;
+                NbMHz /= NbProcs;
             }
             // https://superuser.com/a/938188 
-            uint Trucs = (uint)Environment.ProcessorCount*NbTrucs;
+            uint TotalMHz = (uint)Environment.ProcessorCount*NbMHz;
 
-            if (Trucs < 3000)
+            if (TotalMHz < 3000)
                 return VerifErrorLevel.Err;
 
             if (Type == TypePoste.Central)
@@ -43,10 +43,10 @@ namespace PolarisCheck.Verif
                 if (PcDebits < 1)
                     return VerifErrorLevel.OK;
                 
-                double NbTrucsRequired = 3000 + 500 * PcDebits;
+                double NbMHzRequired = 3000 + 500 * PcDebits;
 
                 // X(NbDebits)=3000+500*Y(NbDebits)
-                double Score = Trucs / NbTrucsRequired;
+                double Score = TotalMHz / NbMHzRequired;
 
                 if (Score >= 1)
                     return VerifErrorLevel.OK;
