@@ -45,7 +45,7 @@ namespace PolarisCheck.Verif
         private double _VteOpPerSecond()
         {
             Random rnd = new Random();
-            byte[] Roule = new byte[1024 * 512];
+            byte[] Donnees = new byte[1024 * 512];
             List<string> Fichiers = new List<string>();
             var hipTimer = new HiPerfTimer();
 
@@ -58,8 +58,8 @@ namespace PolarisCheck.Verif
             {
                 using (var strFichier = new FileStream(fichier, FileMode.Append))
                 {
-                    rnd.NextBytes(Roule);
-                    strFichier.Write(Roule, 0, Roule.Length);
+                    rnd.NextBytes(Donnees);
+                    strFichier.Write(Donnees, 0, Donnees.Length);
                     strFichier.Flush(true);
                 }
             }
@@ -69,8 +69,8 @@ namespace PolarisCheck.Verif
             {
                 using (var strFichier = new FileStream(fichier, FileMode.Append))
                 {
-                    rnd.NextBytes(Roule);
-                    strFichier.Write(Roule, 0, Roule.Length);
+                    rnd.NextBytes(Donnees);
+                    strFichier.Write(Donnees, 0, Donnees.Length);
                     strFichier.Flush(true);
                 }
             }
@@ -82,7 +82,7 @@ namespace PolarisCheck.Verif
 
             TimeSpan tps = TimeSpan.FromSeconds(hipTimer.Duration);
 
-            return (double)30 / tps.TotalSeconds;
+            return 30 / tps.TotalSeconds;
         }
 
         private double _GetHddSeqWriteSpeedMB()
