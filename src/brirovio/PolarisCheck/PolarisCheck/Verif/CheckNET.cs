@@ -26,9 +26,9 @@ namespace PolarisCheck.Verif
         private static bool _CheckNet4()
         {
             RegistryKey Key = Microsoft.Win32.Registry.LocalMachine;
-            RegistryKey ss = Key.OpenSubKey("SOFTWARE", false);
-            RegistryKey net = ss.OpenSubKey("Microsoft", false);
-            RegistryKey setup = net.OpenSubKey("NET Framework Setup", false);
+            RegistryKey software = Key.OpenSubKey("SOFTWARE", false);
+            RegistryKey microsoft = software.OpenSubKey("Microsoft", false);
+            RegistryKey setup = microsoft.OpenSubKey("NET Framework Setup", false);
             RegistryKey ndp = setup.OpenSubKey("NDP", false);
             RegistryKey v4 = ndp.OpenSubKey("v4", false);
             if (v4 == null)
